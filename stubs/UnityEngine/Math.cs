@@ -90,7 +90,7 @@ namespace UnityEngine
         {
             double d = rad * 180 / Math.PI % 360;
             if (d < 0) d += 360;
-            return d > 359.9995 ? 0f : (float)d;
+            return d > 359.9995 ? 0f : (float)(d + 0.0);
         }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -51,6 +52,7 @@ namespace UnityEngine
                 if (c is T t) return t;
             return null;
         }
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
         public Component AddComponent(Type type)
         {
