@@ -132,7 +132,7 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
-        public Transform parent { get => p; set => SetParent(value); }
+        public Transform parent => p;
 
         /// <summary>Keeps the world position and rotation.</summary>
         public void SetParent(Transform parent)
