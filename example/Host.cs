@@ -128,9 +128,10 @@ public static class Host
             string member = pair[0].Substring(dot + 1);
             object target = dot < 0 ? script : go == null ? null
                 : new object[] { go, go.transform }.Concat(go.GetComponents<Component>()).FirstOrDefault(c => Member(c, member) != null);
-            if (target == null) Debug.LogError("nothing to set for " + pair[0]);
-            else if (Member(target, member) is FieldInfo f) f.SetValue(target, Parse(pair[1], f.FieldType));
-            else if (Member(target, member) is PropertyInfo p) p.SetValue(target, Parse(pair[1], p.PropertyType));
+            MemberInfo found = target == null ? null : Member(target, member);
+            if (found is FieldInfo f) f.SetValue(target, Parse(pair[1], f.FieldType));
+            else if (found is PropertyInfo p) p.SetValue(target, Parse(pair[1], p.PropertyType));
+            else Debug.LogError("nothing to set for " + pair[0]);
         }
         else
         {
