@@ -63,7 +63,7 @@ public class GameController : MonoBehaviour
     public GameObject[] xich_dan;
     public Vector3[] diem_den_xich;
     public GameObject cube;
-    public Transform gocbandaucangat;
+    public Vector3 gocbandaucangat;
     public GameObject viendanhonghoc;
     public GameObject tiepdanbangtay;
     [SerializeField] public GameObject bang_dan, Chuoi_dan, hop_truyen_dan, viendansuco;
@@ -152,7 +152,7 @@ public class GameController : MonoBehaviour
 
         u = 0;
 
-        gocbandaucangat = can_gat.transform;
+        gocbandaucangat = can_gat.transform.eulerAngles;
         // Must run after the lookups above; it hides viendansuco for the start of the
         // demonstration.
         scene_hong_hoc();
@@ -266,7 +266,7 @@ public class GameController : MonoBehaviour
 
         m_sh.m_ship = hopdoitoctiepdan;
         bat_dau_chay = true;
-        can_gat.transform.eulerAngles = gocbandaucangat.eulerAngles;
+        can_gat.transform.eulerAngles = gocbandaucangat;
         banh_rang_truc_trai.quay = false;
         yield return new WaitForSeconds(2f);
         // Turns the lever 15° about y over 1 s; the 1 s wait after it keeps the camera on the

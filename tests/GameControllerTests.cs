@@ -132,6 +132,8 @@ public class GameControllerTests : Scenes
         Assert.Null(Anim("cocaudongngatmachtruyen"));
         Go("wait=1");
         Assert.Equal("cocaudongngatmachtruyen", Anim("cocaudongngatmachtruyen"));
+        Go("batdauquatrinh", "wait=4");
+        Near(15, O("can_gat").transform.eulerAngles.y);
     }
 
     [Fact]
