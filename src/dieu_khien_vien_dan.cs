@@ -124,19 +124,19 @@ public class dieu_khien_vien_dan : MonoBehaviour
     }
 
     /// <summary>
-    /// Replays the stage before the one just run, mirroring the skips in giaidoan2. After stage 1
-    /// (k == 2) stage 0 runs, and after stage 2 (k == 4) stage 1 runs, because stage 3 is skipped.
-    /// k itself is never changed here.
+    /// Runs the stage numbered before the one just run, which giaidoan2 left at k - 2, or at k - 3
+    /// where it skipped 0 or 3. After stage 1 (k == 2) stage 0 runs, and after stage 2 (k == 4)
+    /// stage 1 runs. k itself is never changed here.
     /// </summary>
     public void quaylai()
     {
         if (k == 1 || k == 4)
         {
-            chay(k - 2);
+            chay(k - 3);
         }
         else
         {
-            chay(k - 1);
+            chay(k - 2);
         }
     }
 

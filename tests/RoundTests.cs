@@ -40,7 +40,7 @@ public class RoundTests : Scenes
 
         Go("quaylai", "wait=1.1");
         Assert.Equal(5, d.k);
-        Near(-2, TrayZ);
+        Near(0, TrayZ);
 
         Next();
         Assert.Equal("tay don roi vien dan", Anim("tay_gap_trai"));
@@ -55,18 +55,17 @@ public class RoundTests : Scenes
     }
 
     [Fact]
-    public void Quaylai_replays_the_stage_just_run_across_the_skips()
+    public void Quaylai_runs_the_stage_before_the_one_just_run_across_the_skips()
     {
         dieu_khien_vien_dan d = Run<dieu_khien_vien_dan>("giaidoan2", "giaidoan2", "giaidoan2");
-        Object.FindObjectOfType<Cameraviendan>().m_ship = null;
         Go("quaylai");
-        Assert.Same(O("vien_dan_chuyen_dong"), Ship);
+        Assert.Equal("vien dan di tren duong dan", Anim("vien_dan"));
+        Assert.Equal("New State", Anim("co_cau_xep_dan_trai"));
         Assert.Equal(2, d.k);
 
         d = Run<dieu_khien_vien_dan>("giaidoan2", "giaidoan2");
-        Object.FindObjectOfType<Cameraviendan>().m_ship = null;
         Go("quaylai");
-        Assert.Same(O("co_cau_xep_dan_hoat_dong"), Ship);
+        Assert.Same(O("hop_doi_toc"), Ship);
         Assert.Equal(1, d.k);
     }
 
