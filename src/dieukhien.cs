@@ -74,8 +74,7 @@ public class dieukhien : MonoBehaviour
     public GameObject nl_tay_lac;
     public GameObject nl_btd_td_bang_tay;
     /// <summary>
-    /// Start never hides this label, so it keeps whatever active state the scene gives it until a
-    /// handler runs.
+    /// Hidden by Start with the other labels; only btddongmachtiepdan shows it.
     /// </summary>
     public GameObject nl_btddmtd;
 
@@ -105,6 +104,7 @@ public class dieukhien : MonoBehaviour
         nl_tay_lac.SetActive(false);
         nl_btd_tay_lac.SetActive(false);
         nl_btd_td_bang_tay.SetActive(false);
+        nl_btddmtd.SetActive(false);
         // active phao 
         phao_176.SetActive(true);
         bo_truyen_dong_ttd.SetActive(false);
