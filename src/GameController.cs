@@ -423,9 +423,9 @@ public class GameController : MonoBehaviour
         float elapsed = 0;
         while (elapsed < duration)
         {
-            // Lerps from the current position, not the start, so each frame covers a growing share
-            // of the remaining gap (an ease-out). The final line snaps to the exact target.
-            doi_tuong.transform.position = Vector3.Lerp(doi_tuong.transform.position, diem_toi, elapsed / duration);
+            // Lerps from the start, so the move is spread evenly over duration. The final line
+            // lands on the exact target.
+            doi_tuong.transform.position = Vector3.Lerp(from, diem_toi, elapsed / duration);
             elapsed += Time.deltaTime;
             yield return null;
         }
@@ -440,7 +440,7 @@ public class GameController : MonoBehaviour
         float elapsed = 0;
         while (elapsed < duration)
         {
-            doi_tuong.transform.position = Vector3.Lerp(doi_tuong.transform.position, diem_toi, elapsed / duration);
+            doi_tuong.transform.position = Vector3.Lerp(from, diem_toi, elapsed / duration);
             elapsed += Time.deltaTime;
             yield return null;
         }

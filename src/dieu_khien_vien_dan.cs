@@ -327,9 +327,9 @@ public class dieu_khien_vien_dan : MonoBehaviour
         float elapsed = 0f;
         while (elapsed < duration)
         {
-            // Starts from the current position each frame, so the motion eases out; the final
-            // assignment below then snaps it to the exact target.
-            doi_tuong.transform.position = Vector3.Lerp(doi_tuong.transform.position, diem_toi, elapsed/duration);
+            // Lerps from the start, so the move is spread evenly over duration; the final
+            // assignment below lands it on the exact target.
+            doi_tuong.transform.position = Vector3.Lerp(from, diem_toi, elapsed/duration);
             elapsed += Time.deltaTime;
             yield return null;
         }

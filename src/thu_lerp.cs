@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Moves this object to b at start; while k is true it starts a new move toward c every frame.
+/// Moves this object to b at start; setting k starts one move toward c, as nhan does, and clears k.
 /// </summary>
 public class thu_lerp : MonoBehaviour
 {
@@ -22,9 +22,8 @@ public class thu_lerp : MonoBehaviour
     {
         if (k == true)
         {
-            // Runs every frame while k is set, so many coroutines stack and fight over the
-            // position.
             nhan();
+            k = false;
         }
     }
     public void nhan()
@@ -38,9 +37,9 @@ public class thu_lerp : MonoBehaviour
         float elapsed = 0; // thời gian trôi qua
         while (elapsed < duration)
         {
-            // Lerps from the current position, not from, so motion eases out and the last step
-            // snaps. Example: t = 2 and elapsed = 1 moves halfway from where the object is now.
-            doi_tuong.transform.position = Vector3.Lerp(transform.position, diem_den.transform.position, elapsed / duration);
+            // Lerps from the captured start, so the move is spread evenly over duration. Example:
+            // t = 2 and elapsed = 1 puts the object halfway from where it began.
+            doi_tuong.transform.position = Vector3.Lerp(from, diem_den.transform.position, elapsed / duration);
             elapsed += Time.deltaTime;
             yield return null; //frame
         }
