@@ -601,9 +601,9 @@ public class GameController : MonoBehaviour
         Destroy(vien_dan[21]);
         yield return new WaitForSeconds(0.25f);
         // vien_dan[20] still holds the round that is moving into slot 21, because the array is
-        // rebuilt only below. Both moves drive it, and di_chuyen1 finishes 0.25 s after di_chuyen,
-        // so its snap to start + kccuoi on x wins.
-        StartCoroutine(di_chuyen1(vien_dan[20], kccuoi, 1f));
+        // rebuilt only below. Both moves drive it, and this one finishes 0.25 s after the first,
+        // so it lands kccuoi past slot 21 on x.
+        StartCoroutine(di_chuyen(vien_dan[20], diem_den[21] + new Vector3(kccuoi, 0, 0), 1f));
         GameObject taoviendanmoi;
         taoviendanmoi = Instantiate(taoviendan, diem_den[0], Quaternion.Euler(0, 0, 183));
         taoviendanmoi.name = "vien_dan_chuyen_dong (" + 0 + ")";
