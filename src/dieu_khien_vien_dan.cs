@@ -124,8 +124,8 @@ public class dieu_khien_vien_dan : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs the stage numbered before the one just run, which giaidoan2 left at k - 2, or at k - 3
-    /// where it skipped 0 or 3. After stage 1 (k == 2) stage 0 runs, and after stage 2 (k == 4)
+    /// Runs the stage numbered just before the one just run: k - 2, or k - 3 where giaidoan2
+    /// skipped 0 or 3 to reach k. After stage 1 (k == 2) stage 0 runs, and after stage 2 (k == 4)
     /// stage 1 runs. k itself is never changed here.
     /// </summary>
     public void quaylai()
