@@ -61,7 +61,7 @@ public class PartsTests : Scenes
     }
 
     [Fact]
-    public void Thu_lerp_goes_to_b_at_start_then_to_c_on_nhan_or_while_k()
+    public void Thu_lerp_goes_to_b_at_start_then_to_c_on_nhan_or_on_setting_k()
     {
         Run<thu_lerp>("b.position=2,0,0", "c.position=0,4,0", "t=1", "wait=1.1");
         At(2, 0, 0, O("thu_lerp").transform.position);
