@@ -76,8 +76,8 @@ public class GameController : MonoBehaviour
         // every assigned object must carry that component.
         cocaudanhtratbanhcoc = this.cocaudanhtratbanhcoc.GetComponent<Animator>();
         cocauxulysuco = this.cocauxulysuco.GetComponent<Animator>();
-        // GameObject.Find returns only active objects, so both lookups must run before line 79
-        // deactivates one of them.
+        // GameObject.Find returns only active objects, so both lookups must run before the
+        // SetActive(false) below deactivates one of them.
         tiepdanbangtay = GameObject.Find("tiep dan bang tay");
         viendanhonghoc = GameObject.Find("vien_dan_san_hong_hoc");
         viendanhonghoc.SetActive(false);
@@ -419,7 +419,6 @@ public class GameController : MonoBehaviour
     IEnumerator di_chuyen(GameObject doi_tuong, Vector3 diem_toi, float duration = 1f)
     {
         Vector3 from = doi_tuong.transform.position;
-        Vector3 to = diem_toi;
         float elapsed = 0;
         while (elapsed < duration)
         {
@@ -429,14 +428,13 @@ public class GameController : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
-        doi_tuong.transform.position = to;
+        doi_tuong.transform.position = diem_toi;
     }
     IEnumerator di_chuyen1(GameObject doi_tuong, float kc, float duration = 1f)
     {
         Vector3 from = doi_tuong.transform.position;
         // The target is an offset of kc along world x from the position at call time.
         Vector3 diem_toi = from + new Vector3(kc, 0,0);
-        Vector3 to = diem_toi;
         float elapsed = 0;
         while (elapsed < duration)
         {
@@ -444,7 +442,7 @@ public class GameController : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
-        doi_tuong.transform.position = to;
+        doi_tuong.transform.position = diem_toi;
     }
 
     public void ReloadScene()

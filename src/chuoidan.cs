@@ -66,29 +66,24 @@ public class chuoidan : MonoBehaviour
     IEnumerator di_chuyen(GameObject doi_tuong, Vector3 diem_toi, float duration = 1f)
     {
 
-        Vector3 from = doi_tuong.transform.position;
-        Vector3 t = diem_toi;
-        ;
         float elapsed = 0f;
         while (elapsed < duration)
         {
-            // Lerps from the current position, not from, so the motion eases out and covers most
-            // of the distance before duration ends.
+            // Lerps from the current position, not the start, so the motion eases out and covers
+            // most of the distance before duration ends.
             doi_tuong.transform.position = Vector3.Lerp(doi_tuong.transform.position, diem_toi, elapsed / duration);
             elapsed += Time.deltaTime;
             yield return null;
         }
         // Snaps to the exact target, since the eased lerp may stop short when elapsed reaches
         // duration.
-        doi_tuong.transform.position = t;
+        doi_tuong.transform.position = diem_toi;
     }
 
     IEnumerator di_chuyen2(GameObject doi_tuong, GameObject diem_den, float duration = 1f)
     {
 
-        Vector3 from = doi_tuong.transform.position;
         Vector3 t = diem_den.transform.position;
-        ;
         float elapsed = 0f;
         while (elapsed < duration)
         {

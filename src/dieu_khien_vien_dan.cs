@@ -314,16 +314,13 @@ public class dieu_khien_vien_dan : MonoBehaviour
 
 
     /// <summary>
-    /// Moves the object by kc along world z over duration seconds. The target is fixed at the
-    /// start, so several overlapping calls add their offsets together.
+    /// Moves the object by kc along world z from where it is at the call, over duration seconds.
     /// </summary>
     IEnumerator di_chuyen(GameObject doi_tuong, float kc, float duration = 1f)
     {
 
         Vector3 from = doi_tuong.transform.position;
         Vector3 diem_toi = from + new Vector3(0, 0, kc);
-        Vector3 t = diem_toi;
-        ;
         float elapsed = 0f;
         while (elapsed < duration)
         {
@@ -333,7 +330,7 @@ public class dieu_khien_vien_dan : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
-        doi_tuong.transform.position = t;
+        doi_tuong.transform.position = diem_toi;
     }
 
     IEnumerator Rotate( GameObject doi_tuong,Vector3 axis, float angle, float duration = 1f)
@@ -341,7 +338,6 @@ public class dieu_khien_vien_dan : MonoBehaviour
 
         Quaternion from = doi_tuong.transform.rotation;
         Quaternion t = doi_tuong.transform.rotation;
-        ;
         t *= Quaternion.Euler(axis * angle);
         float elapsed = 0f;
         while (elapsed < duration)
