@@ -336,7 +336,7 @@ public class GameController : MonoBehaviour
         Destroy(xich_dan[5]);
         yield return new WaitForSeconds(0.25f);
         GameObject taoxichmoi;
-        taoxichmoi = Instantiate(taoxichdan, diem_den_xich[1], Quaternion.Euler(0, 0, 0));
+        taoxichmoi = Instantiate(taoxichdan, diem_den_xich[1], Quaternion.identity);
         taoxichmoi.name = "xich_dan (" + 1 + ")";
         taoxichmoi.transform.SetParent(chuoi_xich);
         taoxichmoi.transform.localScale = new Vector3(1, 1, 1);

@@ -50,7 +50,8 @@ public class Honghoc : MonoBehaviour
         yield return new WaitForSeconds(0f);
     }
     /// <summary>
-    /// At timeScale 2 each 4 s wait lasts 2 real seconds, so the cycle runs in 4 real seconds.
+    /// At timeScale 2 each wait of t seconds (4 from chukygapdoi) lasts t / 2 real seconds, so the
+    /// cycle runs in t real seconds.
     /// Restoring 1 at the end overrides any pause or speed set in the meantime.
     /// </summary>
     IEnumerator chukygapdoihd(float t)
@@ -59,11 +60,11 @@ public class Honghoc : MonoBehaviour
         tay_gap_trai.Play("tay don di xuong");
         khoi_lui.Play("lui ve chung");
         Hop_nhan_dan_phan_lac.Play("ban nhan dan di ra 4");
-        yield return new WaitForSeconds(4);
+        yield return new WaitForSeconds(t);
         tay_gap_trai.Play("tay don di len ban nhan dan bi treo");
         khoi_lui.Play("tien len");
         Hop_nhan_dan_phan_lac.Play("ban nhan dan di vao nua chu ky");
-        yield return new WaitForSeconds(4);
+        yield return new WaitForSeconds(t);
         Time.timeScale = 1f;
     }
 
